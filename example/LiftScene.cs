@@ -81,7 +81,8 @@ public class LiftScene
         script.suarapintulift = Fill(new GameObject("suarapintulift").AddComponent<pintulift>()).gameObject;
         script.suarajalanlift = Fill(new GameObject("suarajalanlift").AddComponent<suaralift>()).gameObject;
         Fill(script);
-        // The lit buttons and the arrows are off until a trip asks for them.
+        // The running sound, the lit buttons and the arrows are off until a trip asks for them.
+        script.suarajalanlift.GetComponent<suaralift>().jalan.enabled = false;
         foreach (var off in new[] { "dasar1", "satu1", "dua1", "tiga1", "empat1", "lima1", "enam1", "tujuh1", "delapan1",
                                     "sembilan1", "sepuluh1", "sebelas1", "panahatas", "panahbawah", "panahataspanelluar", "panahbawahpanelluar" })
             ((GameObject)typeof(elevator).GetField(off).GetValue(script)).SetActive(false);
