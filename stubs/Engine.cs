@@ -14,7 +14,6 @@ namespace UnityEngine
     {
         class Routine
         {
-            public MonoBehaviour owner;
             public IEnumerator steps;
             public long frame;
             public double wakeAt;
@@ -57,7 +56,7 @@ namespace UnityEngine
                     if (routine.frame <= frame && routine.wakeAt <= Time.now)
                     {
                         routines.Remove(routine);
-                        Resume(routine.owner, routine.steps);
+                        Resume(routine.steps);
                     }
                 foreach (var agent in Components<NavMeshAgent>())
                     agent.Walk();
@@ -67,12 +66,12 @@ namespace UnityEngine
         }
 
         /// <summary>Runs a routine up to its next yield: null waits a frame, WaitForSeconds waits time.</summary>
-        internal static void Resume(MonoBehaviour owner, IEnumerator steps)
+        internal static void Resume(IEnumerator steps)
         {
             if (!steps.MoveNext())
                 return;
             var wait = steps.Current as WaitForSeconds;
-            routines.Add(new Routine { owner = owner, steps = steps, frame = frame + 1, wakeAt = Time.now + (wait?.seconds ?? 0) });
+            routines.Add(new Routine { steps = steps, frame = frame + 1, wakeAt = Time.now + (wait?.seconds ?? 0) });
         }
 
         static List<T> Components<T>() => GameObject.all.SelectMany(o => o.components).OfType<T>().ToList();
@@ -88,10 +87,14 @@ namespace UnityEngine
                 for (int j = i + 1; j < boxes.Count; j++)
                 {
                     var pair = (boxes[i], boxes[j]);
-                    string message = Overlap(boxes[i], boxes[j]) ? touching.Add(pair) ? "OnTriggerEnter" : null
-                                   : touching.Remove(pair) ? "OnTriggerExit" : null;
-                    if (message == null)
+                    bool overlap = Overlap(boxes[i], boxes[j]);
+                    if (overlap == touching.Contains(pair))
                         continue;
+                    if (overlap)
+                        touching.Add(pair);
+                    else
+                        touching.Remove(pair);
+                    string message = overlap ? "OnTriggerEnter" : "OnTriggerExit";
                     foreach (var behaviour in boxes[i].gameObject.components.OfType<MonoBehaviour>().ToList())
                         Send(behaviour, message, boxes[j]);
                     foreach (var behaviour in boxes[j].gameObject.components.OfType<MonoBehaviour>().ToList())

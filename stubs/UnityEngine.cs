@@ -22,8 +22,6 @@ namespace UnityEngine
         public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
 
         internal float magnitude => MathF.Sqrt(x * x + y * y + z * z);
-
-        public override string ToString() => $"({x:0.00}, {y:0.00}, {z:0.00})";
     }
 
     public struct Quaternion
@@ -81,7 +79,6 @@ namespace UnityEngine
         /// <summary>The fixed frame step: 90 frames a second.</summary>
         public const float deltaTime = 1f / 90f;
         internal static double now;
-        public static float time => (float)now;
     }
 
     public static class Random
@@ -231,11 +228,7 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
 
-        public string name
-        {
-            get => gameObject.name;
-            set => gameObject.name = value;
-        }
+        public string name => gameObject.name;
 
         public string tag
         {
@@ -256,7 +249,7 @@ namespace UnityEngine
         internal bool started;
 
         /// <summary>Runs the routine at once up to its first yield; Engine resumes it later.</summary>
-        public void StartCoroutine(IEnumerator routine) => Engine.Resume(this, routine);
+        public void StartCoroutine(IEnumerator routine) => Engine.Resume(routine);
     }
 
     public class Collider : Component
