@@ -23,14 +23,10 @@ public class LiftScene
     /// <summary>Empties the world and builds the scene; its scene button resets MainScript at Start.</summary>
     public LiftScene()
     {
-        Engine.Reset();
-        new GameObject("tombol menu").AddComponent<tombolantarscene>();
+        Clean();
         foreach (var name in new[] { "hitamloby", "Spotlightliftkoridor", "lampuliftkiri", "lampuliftkanan" })
             new GameObject(name);
-        player = new GameObject("player") { tag = "Player" };
-        player.transform.position = new Vector3(12f, Heights[1], -8.42f);
-        player.AddComponent<BoxCollider>().size = new Vector3(0.4f, 1.6f, 0.4f);
-        player.AddComponent<NavMeshAgent>();
+        player = Player(new Vector3(12f, Heights[1], -8.42f));
         npc = new GameObject("NPClantai5");
         lift = Car("paketliftkanan", "lift", -8.42f);
         buttons = new GameObject("tombolelevatorkanan").AddComponent<tombolelevator>();
@@ -65,6 +61,23 @@ public class LiftScene
         Fill(ritual);
         foreach (var hidden in new[] { npc, ritual.kombinasiobj, ritual.cross })
             hidden.SetActive(false);
+    }
+
+    /// <summary>An empty world whose scene button resets MainScript at Start, as the game does.</summary>
+    public static void Clean()
+    {
+        Engine.Reset();
+        new GameObject("tombol menu").AddComponent<tombolantarscene>();
+    }
+
+    /// <summary>The player, named "player" and tagged Player, with a box and an agent.</summary>
+    public static GameObject Player(Vector3 at = default)
+    {
+        var player = new GameObject("player") { tag = "Player" };
+        player.transform.position = at;
+        player.AddComponent<BoxCollider>().size = new Vector3(0.4f, 1.6f, 0.4f);
+        player.AddComponent<NavMeshAgent>();
+        return player;
     }
 
     /// <summary>A lift car at floor 1 with its elevator, door Animator, sounds, buttons' lights and arrows.</summary>

@@ -6,13 +6,6 @@ using UnityEngine;
 /// <summary>What the tests share: a clean world, the lift with the player inside, presses and the log.</summary>
 static class Game
 {
-    /// <summary>An empty world whose scene button resets MainScript at Start, as the game does.</summary>
-    public static void Clean()
-    {
-        Engine.Reset();
-        new GameObject("tombol menu").AddComponent<tombolantarscene>();
-    }
-
     /// <summary>The right lift's scene, with the player stepped into the car at floor 1.</summary>
     public static LiftScene Inside()
     {
@@ -50,16 +43,6 @@ static class Game
         var thing = new GameObject(name);
         thing.transform.position = new Vector3(x, y, z);
         return LiftScene.Fill(thing.AddComponent<T>());
-    }
-
-    /// <summary>A player named "player", tagged Player, with a box and an agent.</summary>
-    public static GameObject Player(float x = 0, float y = 0, float z = 0)
-    {
-        var player = new GameObject("player") { tag = "Player" };
-        player.transform.position = new Vector3(x, y, z);
-        player.AddComponent<BoxCollider>();
-        player.AddComponent<UnityEngine.AI.NavMeshAgent>();
-        return player;
     }
 
     /// <summary>Seeds UnityEngine.Random so that the next draws are the ones wanted.</summary>

@@ -21,8 +21,8 @@ public class WorldTests
     [Fact]
     public void AConfirmSendsThePlayerAfter40FramesOneMoveAtATime()
     {
-        Game.Clean();
-        var player = Game.Player();
+        LiftScene.Clean();
+        var player = LiftScene.Player();
         var ahead = Game.Add<PlayerMove>("jalan depan");
         var right = Game.Add<PlayerMove>("jalan kanan");
         ahead.player = right.player = player.GetComponent<NavMeshAgent>();
@@ -45,8 +45,8 @@ public class WorldTests
     [Fact]
     public void StopPointsShowTheirDialogueWhileThePlayerStandsInThem()
     {
-        Game.Clean();
-        var player = Game.Player();
+        LiftScene.Clean();
+        var player = LiftScene.Player();
         var stop = Trigger<Stoppointmanager>("stop point", 5);
         var ritualOnly = Trigger<Stoppointmanager>("stop point event", 10);
         ritualOnly.tag = "ColiderEvent";
@@ -70,8 +70,8 @@ public class WorldTests
     [Fact]
     public void NamedStopPointsSetTheEventsAfterSuccessAndTheLobbyExitsWhenWon()
     {
-        Game.Clean();
-        var player = Game.Player();
+        LiftScene.Clean();
+        var player = LiftScene.Player();
         var floor1 = Trigger<Collisionevent>("stop point 4-1 utk event juga", 5);
         var room = Trigger<Collisionevent>("stop point 5-11 utk event juga", 10);
         var hall = Trigger<Collisionevent>("stop point 4-11 utk event juga", 15);
@@ -103,10 +103,10 @@ public class WorldTests
     [Fact]
     public void EnteringAFloorShowsOnlyItsVentilationOrTheLobby()
     {
-        Game.Clean();
+        LiftScene.Clean();
         var lobby = new GameObject("paket loby");
         var dark = new GameObject("hitamloby");
-        var player = Game.Player();
+        var player = LiftScene.Player();
         var third = Trigger<enabledisablegantilantai>("lantai 3", 5);
         third.lantaiplayersekarang = 3;
         var ground = Trigger<enabledisablegantilantai>("lantai dasar", 10);
@@ -181,8 +181,8 @@ public class WorldTests
 
     static ghosteventsmanager Floor1Ghost()
     {
-        Game.Clean();
-        var ghosts = Ghosts(Game.Player());
+        LiftScene.Clean();
+        var ghosts = Ghosts(LiftScene.Player());
         ghosts.crosslantai1.transform.position = new Vector3(0, 0, 20);
         ghosts.ghost1.transform.position = new Vector3(50, 0, 10.408f);
         ghosts.ghost1.SetActive(false);
@@ -222,8 +222,8 @@ public class WorldTests
     [Fact]
     public void TheRoomGhostWaitsTurnsWarpsAndMakesThePlayerFlee()
     {
-        Game.Clean();
-        var player = Game.Player();
+        LiftScene.Clean();
+        var player = LiftScene.Player();
         var ghosts = Ghosts(player);
         ghosts.k1147.transform.position = new Vector3(0, 0, 1);
         ghosts.suarakamar.SetActive(false);
@@ -253,7 +253,7 @@ public class WorldTests
     [Fact]
     public void QuestionMarkerShowsAndHidesItsMesh()
     {
-        Game.Clean();
+        LiftScene.Clean();
         var marker = new GameObject("pertanyaan");
         var mesh = marker.AddComponent<MeshRenderer>();
         var question = marker.AddComponent<Pertanyaan>();
