@@ -51,13 +51,14 @@ public class PlayerMove : MonoBehaviour
         {
             hitung += 1;
 
-            // Exact match, and hitung only resets in stop(), so stop() must run before the next
-            // confirmation for another destination to be set.
+            // Exact match; hitung starts again from 0 once the destination is set, so a
+            // confirmation after a stop point has freed the lock counts to 40 anew.
             if (hitung == 40)
             {
                
                 player.SetDestination(tujuan.transform.position);
                 lanjut = false;
+                hitung = 0;
             }
 
            

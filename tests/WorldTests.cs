@@ -40,6 +40,12 @@ public class WorldTests
         right.konfirmasitombolvr();
         Engine.Step(40 + 90);
         Assert.True(player.transform.position.x > 3f);
+        Game.Add<Stoppointmanager>("stop point", 9).gameObject.AddComponent<BoxCollider>();
+        LiftScene.Until(() => !MainScript.adanahanpindah, 300);
+        right.tujuan.transform.position = new Vector3(9, 0, 9);
+        right.konfirmasitombolvr();
+        Engine.Step(40 + 90);
+        Assert.True(player.transform.position.z > 3f);
     }
 
     [Fact]
