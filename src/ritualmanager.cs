@@ -126,6 +126,10 @@ public class ritualmanager : MonoBehaviour
 				kombinasidarimainscript = kombinasidarimainscript + MainScript.visitedliftkiri [MainScript.jmlhvisitedkiri].ToString ("## ");
 				MainScript.jmlhvisitedkiri++;
 			}
+			// The arrays hold 10 floors. A longer stay can match no code, so its last slot is
+			// reused until the sequence is cleared.
+			if (MainScript.jmlhvisitedkanan == MainScript.visitedliftkanan.Length) MainScript.jmlhvisitedkanan--;
+			if (MainScript.jmlhvisitedkiri == MainScript.visitedliftkiri.Length) MainScript.jmlhvisitedkiri--;
         
             MainScript.passutkambilnilai = false;
         }

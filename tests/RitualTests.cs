@@ -179,6 +179,15 @@ public class RitualTests
     }
 
     [Fact]
+    public void AStayOfMoreThanTenFloorsMatchesNoCodeAndDoesNotOverflow()
+    {
+        var scene = Game.Inside();
+        scene.Rides(3, 2, 3, 2, 3, 2, 3, 2, 3, 2, 5, 2, 8, 5);
+        Assert.Equal(9, MainScript.jmlhvisitedkanan);
+        Assert.False(scene.npc.activeSelf || MainScript.jeda || MainScript.bolehmasukcobaan);
+    }
+
+    [Fact]
     public void LeavingTheLiftClearsTheSequenceSoNoCodeIsMatched()
     {
         var scene = Game.Inside();
