@@ -207,8 +207,8 @@ public class elevator : MonoBehaviour
 		this.suarabukasiap = true;
 		this.waktupintulift = 0f;
 		this.animasi = base.GetComponent<Animator>();
-		// The queue is a fixed array of 100 and slots are never reused, so a 101st call to
-		// initialjalan over the object's lifetime indexes past the end.
+		// The queue is a fixed array of 100; initialjalan starts again from slot 0 whenever it is
+		// empty.
 		this.antrian = new elevator.kelasantrian[100];
 		this.jumlahantrian = 0;
 		this.antrianyangsudah = 0;
@@ -228,6 +228,12 @@ public class elevator : MonoBehaviour
 		{
 			this.tombolbukatutup(2);
 			return;
+		}
+		if (this.jumlahantrian == this.antrianyangsudah)
+		{
+			this.jumlahantrian = 0;
+			this.antrianyangsudah = 0;
+			this.antriansekarang = 0;
 		}
 		this.antrian[this.jumlahantrian] = new elevator.kelasantrian();
 		// The direction is judged against the last queued stop, not the lift's current height, so

@@ -64,6 +64,20 @@ public class LiftRideTests
         Assert.True(MainScript.liftsibuk && scene.DoorPosition() >= 2.2f);
     }
 
+    [Fact]
+    public void TheCarKeepsTakingTripsAfterItsFirstHundred()
+    {
+        var scene = new LiftScene();
+        for (int trip = 0; trip < 101; trip++)
+        {
+            scene.Press(2 - trip % 2);
+            scene.Door(1);
+            LiftScene.Until(() => MainScript.liftsibuk);
+            LiftScene.Until(() => !MainScript.liftsibuk);
+        }
+        Assert.Equal(2.005f, scene.lift.transform.position.y, 0.02f);
+    }
+
     static tombolpanelluar CallPanel(LiftScene scene, elevator kiri, int floor)
     {
         var panel = Game.Add<tombolpanelluar>("panel luar " + floor);
