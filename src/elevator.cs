@@ -4,7 +4,7 @@ using UnityEngine.AI;
 public class elevator : MonoBehaviour
 {
 	
-	private elevator.kelasantrian[] antrian;
+	private kelasantrian[] antrian;
 
 	
 	private Animator animasi;
@@ -206,10 +206,10 @@ public class elevator : MonoBehaviour
 		this.suaratutupsiap = true;
 		this.suarabukasiap = true;
 		this.waktupintulift = 0f;
-		this.animasi = base.GetComponent<Animator>();
+		this.animasi = GetComponent<Animator>();
 		// The queue is a fixed array of 100; initialjalan starts again from slot 0 whenever it is
 		// empty.
-		this.antrian = new elevator.kelasantrian[100];
+		this.antrian = new kelasantrian[100];
 		this.jumlahantrian = 0;
 		this.antrianyangsudah = 0;
 		this.antriansekarang = 0;
@@ -235,7 +235,7 @@ public class elevator : MonoBehaviour
 			this.antrianyangsudah = 0;
 			this.antriansekarang = 0;
 		}
-		this.antrian[this.jumlahantrian] = new elevator.kelasantrian();
+		this.antrian[this.jumlahantrian] = new kelasantrian();
 		// The direction is judged against the last queued stop, not the lift's current height, so
 		// each queued trip continues from where the previous one will end.
 		if (terimaarah > this.posisiyperbandingan)
