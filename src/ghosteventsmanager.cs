@@ -1,4 +1,3 @@
-using System;
 using System.Collections;
 using UnityEngine;
 using UnityEngine.AI;
@@ -122,7 +121,7 @@ public class ghosteventsmanager : MonoBehaviour
 		// at once so only one runs per step.
 		if (!this.tahanss)
 		{
-			base.StartCoroutine(this.shadowsteps());
+			StartCoroutine(this.shadowsteps());
 		}
 		if (MainScript.eventnumber == 2)
 		{
@@ -138,7 +137,7 @@ public class ghosteventsmanager : MonoBehaviour
 			if (viewk1147.z > 0.4f && !this.eventkamar)
 			{
 				this.eventkamar = true;
-				base.StartCoroutine(this.hantukamar());
+				StartCoroutine(this.hantukamar());
 			}
 			if (viewk1147.z < 1.4f && this.tungguplayerlihathantukamar)
 			{
@@ -157,13 +156,13 @@ public class ghosteventsmanager : MonoBehaviour
 			if (viewk1147.z > 4f && this.tahap2kamar)
 			{
 				this.tahap2kamar = false;
-				base.StartCoroutine(this.hantuwarp());
+				StartCoroutine(this.hantuwarp());
 			}
 			if (viewk1147.z > 0.6f && this.playerbolehkabur)
 			{
 				this.k1147.SetActive(true);
 				this.playerbolehkabur = false;
-				base.StartCoroutine(this.playerkabur());
+				StartCoroutine(this.playerkabur());
 			}
 		}
 		if (MainScript.proteksinpclift)
@@ -231,7 +230,6 @@ public class ghosteventsmanager : MonoBehaviour
 		// Drives the player to a fixed point at speed 4.
 		GameObject.Find("player").GetComponent<NavMeshAgent>().speed = 4f;
 		GameObject.Find("player").GetComponent<NavMeshAgent>().SetDestination(new Vector3(-15.34004f, 19.6675f, 10.44009f));
-		yield break;
 	}
 
 	
@@ -241,7 +239,6 @@ public class ghosteventsmanager : MonoBehaviour
 		this.k1147.transform.position = new Vector3(-14.647f, 19.204f, -2.723f);
 		this.k1147.SetActive(false);
 		this.playerbolehkabur = true;
-		yield break;
 	}
 
 	
@@ -249,7 +246,6 @@ public class ghosteventsmanager : MonoBehaviour
 	{
 		yield return new WaitForSeconds(6f);
 		this.tungguplayerlihathantukamar = true;
-		yield break;
 	}
 
 	
@@ -260,7 +256,7 @@ public class ghosteventsmanager : MonoBehaviour
 		// The first five steps pick a random lane; after that it stays in the middle one.
 		if (this.jmlss < 5)
 		{
-			angkarandom = UnityEngine.Random.Range(0, 3);
+			angkarandom = Random.Range(0, 3);
 		}
 		else
 		{
@@ -297,6 +293,5 @@ public class ghosteventsmanager : MonoBehaviour
 		{
 			this.ghost1.SetActive(false);
 		}
-		yield break;
 	}
 }
