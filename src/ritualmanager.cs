@@ -145,20 +145,20 @@ public class ritualmanager : MonoBehaviour
 				if (kombinasidarimainscript == kombinasipre && sekali == false) {
 
 					//NPC pertama ketemu
-					GameObject playerkanan = stopkekanan;
+					GameObject tujuannpc = stopkekanan;
 					
 					if (MainScript.pakaikiri == true) {
 						NPClantai5.transform.position = new Vector3 (11.301f, NPClantai5.transform.position.y, -8.75f);
-						playerkanan = stopkekiri;
+						tujuannpc = stopkekiri;
 					}
 					
 					if (MainScript.pakaikanan == true) {
 						NPClantai5.transform.position = new Vector3 (11.301f, NPClantai5.transform.position.y, -10.63f);
-						playerkanan = stopkekanan;
+						tujuannpc = stopkekanan;
 					}
 					GameObject.Find("player").GetComponent<NavMeshAgent> ().enabled = false;
 					NPClantai5.SetActive (true);
-					npc.SetDestination (playerkanan.transform.position);
+					npc.SetDestination (tujuannpc.transform.position);
                     MainScript.jeda = true;
 
                     sekali = true;
